@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class HealthController : MonoBehaviour
+{
+	public float health = 100f;
+
+	public void getHitWithDamage(float damage)
+	{
+		health -= damage;
+	}
+}

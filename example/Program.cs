@@ -34,6 +34,7 @@ public static class Program
 	static readonly Dictionary<string, Func<Scene>> Scenes = new Dictionary<string, Func<Scene>>
 	{
 		{ "menu", () => new MenuScene() },
+		{ "intro", () => new IntroScene() },
 	};
 
 	public static int Main(string[] args)

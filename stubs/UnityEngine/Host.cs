@@ -77,6 +77,7 @@ namespace UnityEngine
 			destroys.Clear();
 			log.Clear();
 			now = 0;
+			Time.time = 0;
 		}
 
 		// Takes the object and its children out of the scene as a prefab, for Instantiate or, under a path,

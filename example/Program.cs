@@ -27,6 +27,13 @@ public abstract class Scene
 		go.transform.localPosition = new Vector3(x, y, z);
 		return go;
 	}
+
+	// One LocalityItem child for each country, in enum order.
+	public static void Markers(GameObject parent)
+	{
+		foreach (LocaleSelectionManager.Country country in System.Enum.GetValues<LocaleSelectionManager.Country>())
+			Make(country.ToString(), parent).AddComponent<LocalityItem>()._Country = country;
+	}
 }
 
 public static class Program
@@ -35,6 +42,7 @@ public static class Program
 	{
 		{ "menu", () => new MenuScene() },
 		{ "intro", () => new IntroScene() },
+		{ "locale", () => new LocaleScene() },
 	};
 
 	public static int Main(string[] args)

@@ -43,6 +43,7 @@ public static class Program
 		{ "menu", () => new MenuScene() },
 		{ "intro", () => new IntroScene() },
 		{ "locale", () => new LocaleScene() },
+		{ "battle", () => new BattleScene() },
 	};
 
 	public static int Main(string[] args)

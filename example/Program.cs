@@ -44,6 +44,8 @@ public static class Program
 		{ "intro", () => new IntroScene() },
 		{ "locale", () => new LocaleScene() },
 		{ "battle", () => new BattleScene() },
+		{ "victory", () => new VictoryScene(true) },
+		{ "defeat", () => new VictoryScene(false) },
 	};
 
 	public static int Main(string[] args)

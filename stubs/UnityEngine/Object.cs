@@ -102,8 +102,10 @@ namespace UnityEngine
 			if (!received) Host.Trace("SendMessage " + methodName + " has no receiver!");
 		}
 
+		// Coroutines stop when the object goes inactive, not when a script is disabled.
 		void Switch(bool on)
 		{
+			if (!on) Host.routines.RemoveAll(r => r.owner.gameObject == this);
 			foreach (Behaviour b in components.OfType<Behaviour>().ToArray()) if (b.enabled) b.Switch(on);
 			foreach (Transform t in transform.children.ToArray()) if (t.gameObject.active) t.gameObject.Switch(on);
 		}
@@ -182,11 +184,7 @@ namespace UnityEngine
 			return m != null;
 		}
 
-		internal override void Switch(bool on)
-		{
-			if (!on) Host.routines.RemoveAll(r => r.owner == this);
-			Call(on ? "OnEnable" : "OnDisable");
-		}
+		internal override void Switch(bool on) { Call(on ? "OnEnable" : "OnDisable"); }
 
 		public void Invoke(string methodName, float time) { Host.invokes.Add((this, methodName, Host.now + time)); }
 

@@ -31,7 +31,7 @@ public abstract class Scene
 	// One LocalityItem child for each country, in enum order.
 	public static void Markers(GameObject parent)
 	{
-		foreach (LocaleSelectionManager.Country country in System.Enum.GetValues<LocaleSelectionManager.Country>())
+		foreach (LocaleSelectionManager.Country country in Enum.GetValues<LocaleSelectionManager.Country>())
 			Make(country.ToString(), parent).AddComponent<LocalityItem>()._Country = country;
 	}
 }

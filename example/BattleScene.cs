@@ -20,8 +20,8 @@ public class BattleScene : Scene
 		player.AddComponent<PlayerLocaleTagger>();
 		Markers(player);
 		GameObject path = Make("EnemyPath");
-		path.AddComponent<EnemyPath>();
 		for (int i = 0; i < 4; i++) Make("Point" + (i + 1), path, i % 2 * 60 - 30, 0, i / 2 * 60 - 30).AddComponent<EnemyMovePoint>();
+		path.AddComponent<EnemyPath>();
 		int[] levels = { 1, 3, 4 };
 		for (int i = 0; i < 3; i++)
 		{

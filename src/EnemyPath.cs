@@ -14,7 +14,7 @@ public class EnemyPath : MonoBehaviour
 	}
 
 	// Use this for initialization
-		void Start () {
+		void Awake () {
 		Path = GetComponentsInChildren<EnemyMovePoint>();
 	}
 	

@@ -72,6 +72,18 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void TankThatStartsBeforeThePathStillGetsAPoint()
+	{
+		Host.Clear();
+		GameObject tank = Scene.Make("Tank");
+		tank.AddComponent<NavMeshAgent>();
+		tank.AddComponent<TankAI>();
+		new BattleScene().Build();
+		Host.Run(1);
+		Assert.Contains(Object.FindObjectsOfType<EnemyMovePoint>(), p => p.transform.position.Equals(tank.GetComponent<NavMeshAgent>().destination));
+	}
+
+	[Fact]
 	public void BarrelExplosionShowsAtItsPositionAndIsGoneTwoSecondsLater()
 	{
 		Load();

@@ -3,9 +3,9 @@ using UnityEngine;
 public class AirCraftExplosion : MonoBehaviour
 {
     public GameObject explosionPrefab;
-    bool demaged = false;
+    bool damaged = false;
     HealthController hc;
-    float damage1;
+    float pendingDamage;
 	// Use this for initialization
     void Start()
     {
@@ -24,11 +24,11 @@ public class AirCraftExplosion : MonoBehaviour
     /// </summary>
     public void activateExplosion(HealthController hcEnemy, float damage)
     {
-        if (!explosionPrefab.activeInHierarchy && !demaged)
+        if (!explosionPrefab.activeInHierarchy && !damaged)
         {
-            demaged = true;
+            damaged = true;
             hc = hcEnemy;
-            damage1 = damage;
+            pendingDamage = damage;
             Invoke("enableExplosion", 1f);
             Invoke("disableExplosion",4f);
         }
@@ -40,13 +40,13 @@ public class AirCraftExplosion : MonoBehaviour
         // Damage is applied when the explosion appears, not at the moment of the call.
         if (hc)
         {
-            hc.getHitWithDamage(damage1);
+            hc.getHitWithDamage(pendingDamage);
         }
     }
 
     public void disableExplosion()
     {
-        demaged = false;
+        damaged = false;
         explosionPrefab.SetActive(false);
     }
 }

@@ -98,14 +98,14 @@ public class LocaleSelectionManager : MonoBehaviour {
 	void Start () {
 		const float X = -275;
 		const float Gap = 200;
-		LocalityItem[] Counties = GetComponentsInChildren<LocalityItem>();
-		foreach(LocalityItem country in Counties)
+		LocalityItem[] Countries = GetComponentsInChildren<LocalityItem>();
+		foreach(LocalityItem country in Countries)
 		{
 			// Lays items out by slot and keeps their y and z. For example, England at slot 3 gets
 			// x = -275 + (3 - 1) * 200 = 125.
 			country.transform.localPosition = Vector3.right * (X + (CountryOrder[country._Country] - 1) * Gap) + Vector3.up * country.transform.localPosition.y + Vector3.forward * country.transform.localPosition.z;
 		}
-		ElementCount = Counties.Length;
+		ElementCount = Countries.Length;
 	}
 	
 	// Update is called once per frame
@@ -125,8 +125,8 @@ public class LocaleSelectionManager : MonoBehaviour {
 	}
 
 	void OnSelect() {
-		LocalityItem[] Counties = GetComponentsInChildren<LocalityItem>();
-		foreach(LocalityItem country in Counties)
+		LocalityItem[] Countries = GetComponentsInChildren<LocalityItem>();
+		foreach(LocalityItem country in Countries)
 		{
 			// Index is zero-based and slot ids start at 1, so Index + 1 selects the matching slot.
 			if(country.ID == Index + 1)

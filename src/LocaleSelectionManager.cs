@@ -78,8 +78,7 @@ public class LocaleSelectionManager : MonoBehaviour {
 	/// yields USA.
 	/// </summary>
 	public static Country GetCountry(int id) {
-		List<Country> cList = new List<Country>(CountryOrder.Keys);
-		foreach(Country c in cList)
+		foreach(Country c in CountryOrder.Keys)
 		{
 			if(CountryOrder[c] == id)
 				return c;
